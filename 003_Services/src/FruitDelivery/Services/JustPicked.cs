@@ -1,0 +1,86 @@
+namespace FruitDelivery.Services
+{
+    using System;
+    using System.Configuration;
+    using System.IO;
+    using FruitDelivery.Interfaces;
+    using FruitDelivery.Interfaces.DTO;
+    using Utilities;
+
+    /// <summary>
+    /// Use to notify user if the fruit just picked.
+    /// </summary>
+    public class JustPicked : FruitDeliveryState, IJustPickedFruitState
+    {
+        /// <summary>
+        /// Const variable for the next delivery state.
+        /// </summary>
+        private const DeliveryStates NextDeliveryState = DeliveryStates.ArrivedAtClassificationCentre;
+
+        /// <summary>
+        /// The output file directory from app config
+        /// </summary>
+        private const string OutputFilePathKey = "ArrivedAtClassificationCentreFilePath";
+
+        /// <summary>
+        /// The processed file folder key from app config
+        /// </summary>
+        private const string ProcessedFilePathKey = "JustPickedProcessedFilePath";
+
+        /// <summary>
+        /// The service variable
+        /// </summary>
+        private readonly INotifierService notifierService;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="JustPicked" /> class.
+        /// </summary>
+        /// <param name="notifierService">The notifier service.</param>
+        public JustPicked(INotifierService notifierService)
+        {
+            this.notifierService = notifierService;
+            this.OutputFilePath = ConfigurationManager.AppSettings[OutputFilePathKey];
+            this.ProcessedFilePath = ConfigurationManager.AppSettings[ProcessedFilePathKey];
+            this.InputFolderPath = ConfigurationManager.AppSettings[InputFolderPathKey];
+        }
+
+        /// <summary>
+        /// Moves the fruit.
+        /// </summary>
+        /// <param name="fruit">The fruit.</param>
+        public override void MoveFruit(Fruit fruit)
+        {
+            var processedFruit = fruit;
+            fruit.DeliveryState = NextDeliveryState;
+            this.NotifiyFruitIsJustPicked(fruit.Name);
+            fruit.Serialize(GetFruitFilePath(this.OutputFilePath, fruit.Name));
+            processedFruit.Serialize(GetFruitFilePath(this.ProcessedFilePath, fruit.Name));
+        }
+
+        /// <summary>
+        /// Builds the record file path for the fruit inside the given folder.
+        /// </summary>
+        /// <param name="folderPath">The folder path.</param>
+        /// <param name="fruitName">The fruit name.</param>
+        /// <returns>The record file path.</returns>
+        private static string GetFruitFilePath(string folderPath, string fruitName)
+        {
+            var fileName = fruitName + ".txt";
+            if (fileName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                throw new ArgumentException("Fruit name is not a valid file name.", "fruitName");
+            }
+
+            return folderPath + fileName;
+        }
+
+        /// <summary>
+        /// Notifies the user the fruit just picked.
+        /// </summary>
+        /// <param name="status">The status.</param>
+        private void NotifiyFruitIsJustPicked(string status)
+        {
+            this.notifierService.Notify(string.Format("{0} is just picked up", status));
+        }
+    }
+}
