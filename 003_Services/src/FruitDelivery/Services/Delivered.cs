@@ -48,7 +48,6 @@ namespace FruitDelivery.Services
         {
             var processedFruit = fruit;
             this.NotifyFruitDelivered(fruit.Name);
-            fruit.Serialize(GetFruitFilePath(this.OutputFilePath, fruit.Name));
             processedFruit.Serialize(GetFruitFilePath(this.ProcessedFilePath, fruit.Name));
         }
 

@@ -27,6 +27,7 @@ namespace FruitDelivery
         /// </summary>
         private static void Main(string[] args)
         {
+            AppDomain.CurrentDomain.UnhandledException += UnhandledExceptionHander;
             var files = GetFileList();
             var builder = SetDependancyInjections();
             using (var container = builder.Build())
