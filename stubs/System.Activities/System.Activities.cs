@@ -50,7 +50,7 @@ namespace System.Activities
         /// <summary>Creates a bookmark that waits until the host resumes it.</summary>
         public Bookmark CreateBookmark(string name, BookmarkCallback callback)
         {
-            var bookmark = new Bookmark(name) { Callback = callback };
+            var bookmark = new Bookmark(callback);
             this.Bookmarks.Add(name, bookmark);
             return bookmark;
         }
@@ -59,16 +59,12 @@ namespace System.Activities
     /// <summary>A point where a workflow waits for the host.</summary>
     public sealed class Bookmark
     {
-        /// <summary>Initializes a new instance of the <see cref="Bookmark"/> class.</summary>
-        public Bookmark(string name)
+        internal Bookmark(BookmarkCallback callback)
         {
-            this.Name = name;
+            this.Callback = callback;
         }
 
-        /// <summary>Gets the name of the bookmark.</summary>
-        public string Name { get; }
-
-        internal BookmarkCallback Callback { get; set; }
+        internal BookmarkCallback Callback { get; }
     }
 
     /// <summary>Called when the host resumes a bookmark.</summary>
