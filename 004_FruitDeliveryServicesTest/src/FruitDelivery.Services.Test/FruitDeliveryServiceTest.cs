@@ -1,3 +1,4 @@
+using FruitDelivery.Interfaces;
 using FruitDelivery.Services;
 using NUnit.Framework;
 using System;
@@ -5,6 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using Utilities;
 
 namespace FruitDelivery.Services.Test
 {
@@ -70,6 +72,12 @@ namespace FruitDelivery.Services.Test
                 ["EnrouteToMarket/Processed/Cherry.txt"] = "{\"Name\":\"Cherry\",\"DeliveryState\":3}",
                 ["Delivered/Processed/Date.txt"] = "{\"Name\":\"Date\",\"DeliveryState\":3}",
             }));
+        }
+        [Test]
+        public void CheckLoadComponenetsInitializesIoC()
+        {
+            new AutoFacServiceModule().LoadComponenets();
+            Assert.That(IoC.Resolve(typeof(INotifierService)), Is.InstanceOf<ConsoleNotifierService>());
         }
         [TestCase("not json", Description = "An order file that isn't JSON")]
         [TestCase("[{\"Name\":\"A/B\",\"DeliveryState\":0}]", Description = "A fruit name that isn't a valid file name")]

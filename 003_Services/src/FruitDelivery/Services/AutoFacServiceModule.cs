@@ -26,7 +26,7 @@ namespace FruitDelivery.Services
                 .AsImplementedInterfaces()
                 .OnActivated(e => e.Context.InjectProperties(e.Instance)) // "property" injection setter
                 .SingleInstance();
-            regBuilder.Build();
+            IoC.Initialize(regBuilder.Build());
         }
     }
 }
