@@ -14,10 +14,10 @@ namespace Utilities
     /// <summary>
     /// Initialize the container in the global space.
     /// </summary>
-    /// <param name="talrilorContainer">The global container.</param>
-    public static void Initialize(IContainer talrilorContainer)
+    /// <param name="globalContainer">The global container.</param>
+    public static void Initialize(IContainer globalContainer)
     {
-      GlobalContainer = talrilorContainer;
+      GlobalContainer = globalContainer;
     }
 
     /// <summary>
