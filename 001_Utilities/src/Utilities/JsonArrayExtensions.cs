@@ -11,11 +11,10 @@ namespace Utilities
 		public static IList<Fruit> Deserialize(this StreamReader reader)
 		{
 			JsonSerializer serializer = new JsonSerializer();
-      using (var streamReader = reader)
-      using (JsonTextReader writer = new JsonTextReader(reader))
+      using (reader)
+      using (JsonTextReader jsonReader = new JsonTextReader(reader))
       {
-        IList<Fruit> fruit = serializer.Deserialize<Fruit[]>(writer);
-        return fruit;
+        return serializer.Deserialize<Fruit[]>(jsonReader);
       }
 		}
 

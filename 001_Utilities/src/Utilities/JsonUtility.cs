@@ -19,9 +19,9 @@ namespace Utilities
     {
       JsonSerializer serializer = new JsonSerializer();
       using (StreamReader sr = File.OpenText(fileName))
-      using (JsonTextReader writer = new JsonTextReader(sr))
+      using (JsonTextReader jsonReader = new JsonTextReader(sr))
       {
-        var output = serializer.Deserialize<Fruit[]>(writer);
+        serializer.Deserialize<Fruit[]>(jsonReader);
       }
     }
   }
