@@ -4,10 +4,10 @@ namespace Utilities
 {
   public static class Check
   {
-    public static void IsNotNull(object value, string message)
+    public static void IsNotNull(object value, string paramName)
     {
       if (value == null)
-        throw new ArgumentNullException(message);
+        throw new ArgumentNullException(paramName);
     }
   }
 }
