@@ -28,8 +28,7 @@ namespace FruitDelivery.Services
         /// <returns>State of the fruit</returns>
         public static FruitDeliveryState CreateFruitState(DeliveryStates deliveryStates)
         {
-            var retVal = createFruitStateMethods[(int)deliveryStates].Invoke();
-            return retVal;
+            return createFruitStateMethods[(int)deliveryStates].Invoke();
         }
 
         /// <summary>
